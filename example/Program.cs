@@ -61,13 +61,19 @@ public class Level {
 		next.NextLevel = "level2";
 	}
 
-	// Drags the mouse from the launcher by (dx, dy) pixels to aim, then releases Fire1 to shoot.
-	public jalan Shoot(float dx, float dy) {
+	// A frame with the mouse (dx, dy) pixels from the launcher; returns the launcher's heading.
+	public float Aim(float dx, float dy) {
 		Vector3 screen = MainCamera.WorldToScreenPoint(Launcher.transform.position);
 		Input.mousePosition = new Vector3(screen.x + dx, screen.y + dy, 0);
+		Engine.Step();
+		return Launcher.transform.eulerAngles.y;
+	}
+
+	// Drags the mouse to aim, then releases Fire1 to shoot.
+	public jalan Shoot(float dx, float dy) {
 		Input.pressed.Add("mouse 0");
-		Engine.Step();
-		Engine.Step();
+		Aim(dx, dy);
+		Aim(dx, dy);
 		Input.released.Add("mouse 0");
 		Input.released.Add("Fire1");
 		Engine.Step();

@@ -18,13 +18,6 @@ public class GameTests {
 
 	static int Count<T>() => Object.FindObjectsOfType(typeof(T)).Length;
 
-	static float Drag(Level level, float dx, float dy) {
-		Vector3 launcher = level.MainCamera.WorldToScreenPoint(level.Launcher.transform.position);
-		Input.mousePosition = new Vector3(launcher.x + dx, launcher.y + dy, 0);
-		Engine.Step();
-		return level.Launcher.transform.eulerAngles.y;
-	}
-
 	static GameObject Click<T>(string message) where T : Component {
 		GameObject button = Scene<Renderer>().gameObject;
 		button.AddComponent<T>();
@@ -46,17 +39,17 @@ public class GameTests {
 		Level level = Play();
 		SpriteRenderer sprite = level.Launcher.gameObject.GetComponent<folowtarget>().AimSprite;
 		Input.pressed.Add("mouse 0");
-		Drag(level, 100, 0);
-		Assert.Equal(90, Drag(level, 100, 0), 3);
+		level.Aim(100, 0);
+		Assert.Equal(90, level.Aim(100, 0), 3);
 		Assert.True(sprite.enabled);
-		Assert.Equal(0, Drag(level, 0, 100), 3);
+		Assert.Equal(0, level.Aim(0, 100), 3);
 		Input.released.Add("mouse 0");
-		Drag(level, 0, 100);
+		level.Aim(0, 100);
 		Assert.False(sprite.enabled);
 		tembak1.mulai = 0;
 		Input.pressed.Add("mouse 0");
-		Drag(level, 100, 0);
-		Assert.Equal(0, Drag(level, 100, 0), 3);
+		level.Aim(100, 0);
+		Assert.Equal(0, level.Aim(100, 0), 3);
 	}
 
 	[Fact]
