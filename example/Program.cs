@@ -18,7 +18,7 @@ public class Level {
 		return gameObject.AddComponent<T>();
 	}
 
-	public static GameObject Wall(string tag, float x, float z) {
+	public static GameObject Tagged(string tag, float x, float z) {
 		GameObject wall = Add<Collider>(tag, x, z).gameObject;
 		wall.tag = tag;
 		return wall;
@@ -44,8 +44,8 @@ public class Level {
 		flight.projectile.gameObject.AddComponent<AudioSource>();
 		Launcher.projectile.gameObject.active = flight.projectile.gameObject.active = false;
 
-		Hat = Wall("Hat", 0, 2);
-		Walls = new[] { Wall("tembokatas", 0, 4.5f), Wall("tembokbawah", 0, -4.5f), Wall("tembokkiri", -2.7f, 0), Wall("tembokkanan", 2.7f, 0) };
+		Hat = Tagged("Hat", 0, 2);
+		Walls = new[] { Tagged("tembokatas", 0, 4.5f), Tagged("tembokbawah", 0, -4.5f), Tagged("tembokkiri", -2.7f, 0), Tagged("tembokkanan", 2.7f, 0) };
 		ScoreManager score = Add<ScoreManager>("Score", 0, 4);
 		ScoreText = score.teta = score.gameObject.AddComponent<TextMesh>();
 		Launcher.LifeIndicator = new GameObject("Life indicator");
@@ -87,9 +87,10 @@ public class Level {
 			Engine.Step();
 			Vector3 at = shot.transform.position;
 			foreach (GameObject wall in Walls) {
+				// How far along the wall's axis a point is, as a share of the way to the wall.
 				Vector3 w = wall.transform.position;
-				float before = w.x != 0 ? from.x / w.x : from.z / w.z, now = w.x != 0 ? at.x / w.x : at.z / w.z;
-				if (shot && before < 1 && now >= 1) {
+				System.Func<Vector3, float> share = p => w.x != 0 ? p.x / w.x : p.z / w.z;
+				if (shot && share(from) < 1 && share(at) >= 1) {
 					shot.gameObject.SendMessage("OnTriggerEnter", wall.GetComponent<Collider>());
 					Console.WriteLine("bounce off " + wall.tag + ", heading " + shot.transform.eulerAngles.y);
 				}

@@ -88,7 +88,7 @@ public class GameTests {
 		float[] headings = { 150, 30, 330, 30 };
 		string[] walls = { "tembokatas", "tembokbawah", "tembokkanan", "tembokkiri" };
 		for (int i = 0; i < walls.Length; i++) {
-			shot.gameObject.SendMessage("OnTriggerEnter", Level.Wall(walls[i], 0, 0).GetComponent<Collider>());
+			shot.gameObject.SendMessage("OnTriggerEnter", Level.Tagged(walls[i], 0, 0).GetComponent<Collider>());
 			Assert.Equal(headings[i], shot.transform.eulerAngles.y, 3);
 		}
 	}

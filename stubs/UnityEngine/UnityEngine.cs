@@ -242,8 +242,7 @@ public class Camera : Behaviour {
 public static class Engine {
 	public static void NewScene() { GameObject.all.Clear(); }
 
-	public static void Step(float deltaTime = 0.02f) {
-		Time.deltaTime = deltaTime;
+	public static void Step() {
 		Object[] scripts = Object.FindObjectsOfType(typeof(MonoBehaviour));
 		// Main as a script wakes, then Start, once each; then Update every frame.
 		foreach (MonoBehaviour script in scripts)
