@@ -37,12 +37,10 @@ public class folowtarget : MonoBehaviour {
 		// Aims only while dragging and while tembak1 is ready to fire (mulai 1).
 		if (gerak==1&&tembak1.mulai==1){
 			AimSprite.enabled=true;
-			// dy and dx are swapped in name: dy holds the screen x offset, so Atan2 returns the
-			// angle from screen x.
-			float dy = Input.mousePosition.x - MainCamera.WorldToScreenPoint(transform.position).x;
-			float dx = Input.mousePosition.y - MainCamera.WorldToScreenPoint(transform.position).y;
+			float dx = Input.mousePosition.x - MainCamera.WorldToScreenPoint(transform.position).x;
+			float dy = Input.mousePosition.y - MainCamera.WorldToScreenPoint(transform.position).y;
 		
-			float angle = Mathf.Rad2Deg * Mathf.Atan2(dx, dy);
+			float angle = Mathf.Rad2Deg * Mathf.Atan2(dy, dx);
 			
 			// Converts the screen angle to a Y rotation: a cursor straight above (angle 90) gives
 			// 0, facing forward.
