@@ -18,19 +18,16 @@ public class jalan : MonoBehaviour {
 		
 		
 		if (other.tag == "Hat") {
-			Rigidbody clone;
-			clone = Instantiate (projectile,transform.position, projectile.transform.rotation) as Rigidbody;
+			Instantiate (projectile,transform.position, projectile.transform.rotation);
 		
 			// Moves the hit target to a random x in [-2.3, 2.3).
-			var hs1 = Random.Range(-2.3f,2.3f);
 			Vector3 hatPosition = other.transform.position;
-			hatPosition.x = hs1;
+			hatPosition.x = Random.Range(-2.3f,2.3f);
 			other.transform.position = hatPosition;
 		
 			// Integer Range excludes the upper bound, so z is one of -3 to 3.
-			var hs2 = Random.Range (-3,4);
 			hatPosition = other.transform.position;
-			hatPosition.z = hs2;
+			hatPosition.z = Random.Range (-3,4);
 			other.transform.position = hatPosition;
 			// Score and readiness are set before destroying this projectile so the next shot is
 			// allowed.

@@ -35,8 +35,7 @@ public class tembak1 : MonoBehaviour {
 			// Each release of Fire1 while ready spawns one projectile.
 			if (Input.GetButtonUp ("Fire1")) {
 				otherObj.SetBool ("tembak", true);
-				Rigidbody clone;
-				clone = Instantiate (projectile, transform.position, transform.rotation) as Rigidbody;
+				Instantiate (projectile, transform.position, transform.rotation);
 			}
 		}
 		if (mulai == 0) {
@@ -57,8 +56,8 @@ public class tembak1 : MonoBehaviour {
 			Sound.mute=false; 
 			abis.active=true;
 			// Speed proportional to distance, so the panel eases towards z 0.
-			var angka = abis.transform.position.z *-2;
-					abis.transform.Translate (Vector3.forward * angka * Time.deltaTime);
+			var panelSpeed = abis.transform.position.z *-2;
+					abis.transform.Translate (Vector3.forward * panelSpeed * Time.deltaTime);
 			
 			
 			
@@ -66,11 +65,9 @@ public class tembak1 : MonoBehaviour {
 			}
 		else {
 
-			var angke= 0;
-			
 			Vector3 panelPosition = abis.transform.position;
 			// Snaps the panel exactly to z 0 once it reaches or passes it.
-			panelPosition.z=angke;
+			panelPosition.z=0;
 			abis.transform.position = panelPosition;
 			
 		}
