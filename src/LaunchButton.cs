@@ -11,7 +11,7 @@ public class LaunchButton : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Fetches the Animator from Launcher, replacing any inspector value.
-		otherObj = Launcher.GetComponent(typeof(Animator)) as Animator;
+		otherObj = Launcher.GetComponent<Animator>();
 	}
 
 	void  OnMouseDown () {

@@ -14,7 +14,7 @@ public class tembak : MonoBehaviour {
 			Rigidbody c;
             c = (Rigidbody)Object.Instantiate (projectile, transform.position, transform.rotation);
 			// Pushes along the spawned copy's facing.
-			c.rigidbody.AddForce(c.transform.forward*speed);
+			c.AddForce(c.transform.forward*speed);
 		}
 	}
 	

@@ -17,7 +17,7 @@ public class tembak1 : MonoBehaviour {
 	void Start () {
 
 		abis.active=false; 
-		otherObj = Launcher.GetComponent(typeof(Animator)) as Animator;
+		otherObj = Launcher.GetComponent<Animator>();
 		// Resets the static state, which otherwise survives scene loads.
 		mulai = 1;
 	}

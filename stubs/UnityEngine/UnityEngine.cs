@@ -156,7 +156,6 @@ public class Component : Object {
 	public string tag => gameObject.tag;
 	public AudioSource audio => gameObject.GetComponent<AudioSource>();
 	public Renderer renderer => gameObject.GetComponent<Renderer>();
-	public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
 }
 
 public class Transform : Component {
